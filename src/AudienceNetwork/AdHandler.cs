@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace AudienceNetwork
+{
+    /// <summary>
+    /// Queues actions so they run later in Update on Unity's main thread.
+    /// </summary>
+    public class AdHandler : MonoBehaviour
+    {
+        /// <summary>
+        /// The queue is static, so every AdHandler instance shares it.
+        /// </summary>
+        static readonly Queue<Action> executeOnMainThreadQueue = new Queue<Action>();
+
+        public void executeOnMainThread(Action action)
+        {
+            executeOnMainThreadQueue.Enqueue(action);
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+            // Actions enqueued while the loop runs are also run in the same frame.
+            while (executeOnMainThreadQueue.Count > 0)
+                executeOnMainThreadQueue.Dequeue().Invoke();
+        }
+				
+				public void removeFromParent() {
+					Destroy(this);
+				}
+    }
+}

@@ -1,0 +1,12 @@
+namespace AudienceNetwork
+{
+    /// <summary>
+    /// Internal, so only this assembly can implement or call it.
+    /// </summary>
+    internal interface IAdSettingsBridge
+    {
+        void addTestDevice(string deviceID);
+
+        void setUrlPrefix(string urlPrefix);
+    }
+}

@@ -1,0 +1,32 @@
+namespace ChartboostSDK
+{
+    /// <summary>
+    /// Values start at 1, so 0 is not a named level type.
+    /// </summary>
+    public enum CBLevelType
+    {
+        HIGHEST_LEVEL_REACHED = 1,
+        CURRENT_AREA = 2,
+        CHARACTER_LEVEL = 3,
+        OTHER_SEQUENTIAL = 4,
+        OTHER_NONSEQUENTIAL = 5,
+    };
+
+    public enum CBStatusBarBehavior
+    {
+        Ignore = 0,
+        RespectButtons = 1,
+        Respect = 2,
+    }
+
+    /// <summary>
+    /// Values run 0 to 3 in order.
+    /// </summary>
+    public enum CBClickError
+    {
+        UriInvalid = 0,
+        UriUnrecognized = 1,
+        AgeGateFailure = 2,
+        Internal = 3
+    }
+}

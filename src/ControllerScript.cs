@@ -144,7 +144,7 @@ public class ControllerScript : MonoBehaviour
 
 
         isTeamTired = true;
-        if (GameConstants.winner == GameConstants.WinnerState.USER)
+        if (GameConstants.winner == GameConstants.Winner.PLAYER)
         { //if user win the match
 
 

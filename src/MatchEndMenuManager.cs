@@ -57,30 +57,30 @@ public class MatchEndMenuManager : MonoBehaviour
             {
                 if (GameModeManager.mode == GameModeManager.GameMode.WORLDMAP)
                 {
-                    // Clearing the last country of a continent (selectedCountry equal to that
-                    // continent's team count) unlocks the next continent and its first country, in
-                    // the order America, Africa, Oceania, Asia, Europe.
-                    if (GameConstants.selectedContinent.Equals("America") && GameConstants.selectedCountry == ControllerScript.AmericanTeams.Length)
+                    // Clearing the last country of a continent (selectedCountry counts from 0, so
+                    // the last is that continent's team count less one) unlocks the next continent
+                    // and its first country, in the order America, Africa, Oceania, Asia, Europe.
+                    if (GameConstants.selectedContinent.Equals("America") && GameConstants.selectedCountry == ControllerScript.AmericanTeams.Length - 1)
                     {
                         GameConstants.unlockItem("Africa");
                         GameConstants.unlockItem("Africa_0");
                     }
-                    else if (GameConstants.selectedContinent.Equals("Africa") && GameConstants.selectedCountry == ControllerScript.AfricanTeams.Length)
+                    else if (GameConstants.selectedContinent.Equals("Africa") && GameConstants.selectedCountry == ControllerScript.AfricanTeams.Length - 1)
                     {
                         GameConstants.unlockItem("Oceania");
                         GameConstants.unlockItem("Oceania_0");
                     }
-                    else if (GameConstants.selectedContinent.Equals("Oceania") && GameConstants.selectedCountry == ControllerScript.OceanicTeams.Length)
+                    else if (GameConstants.selectedContinent.Equals("Oceania") && GameConstants.selectedCountry == ControllerScript.OceanicTeams.Length - 1)
                     {
                         GameConstants.unlockItem("Asia");
                         GameConstants.unlockItem("Asia_0");
                     }
-                    else if (GameConstants.selectedContinent.Equals("Asia") && GameConstants.selectedCountry == ControllerScript.AsianTeams.Length)
+                    else if (GameConstants.selectedContinent.Equals("Asia") && GameConstants.selectedCountry == ControllerScript.AsianTeams.Length - 1)
                     {
                         GameConstants.unlockItem("Europe");
                         GameConstants.unlockItem("Europe_0");
                     }
-                    else if (GameConstants.selectedContinent.Equals("Europe") && GameConstants.selectedCountry == ControllerScript.EuropianTeams.Length)
+                    else if (GameConstants.selectedContinent.Equals("Europe") && GameConstants.selectedCountry == ControllerScript.EuropianTeams.Length - 1)
                     {
                         print("gameFinished...");
                     }

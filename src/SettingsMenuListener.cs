@@ -95,8 +95,8 @@ public class SettingsMenuListener : MonoBehaviour
     public void ResetKnockout()
     {
         isKnockoutAlertDialog = true;
-        // The handlers are added to static events on each call and are never removed in this
-        // class, so opening the dialog twice makes one click run a reset twice.
+        // The handlers are added to static events on each call and removed in OnDestroy, so
+        // opening the dialog twice makes one click run a reset twice.
         AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
         AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
         AlertDialogManager.descriptionText = "All your progress will be lost ? ";
@@ -227,20 +227,17 @@ public class SettingsMenuListener : MonoBehaviour
     }
 
     /// <summary>
-    /// Cancel runs the same reset as confirm, so closing the dialog either way still clears
-    /// progress.
+    /// Cancel keeps the progress.
     /// </summary>
     private void AlertDialogCancelButtonClicked()
     {
-        if (isKnockoutAlertDialog)
-        {
-            koGameConstants.SuddenDeathQuitAndResetStaticVariables();
-        }
-        else
-        {
-            GameConstants.tournamentQuitAndResetStaticVariables();
-        }
         MenuManager.state = MenuManager.MenuState.SETTING_MENU;
+    }
+
+    private void OnDestroy()
+    {
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+        AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
     }
 
     /// <summary>

@@ -44,7 +44,7 @@ public class TeamSelectionManager : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	
+		arrayOfTeamLogo = ControllerScript.getArrayOfTeams ();
 	}
 	
 

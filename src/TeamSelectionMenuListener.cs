@@ -138,9 +138,21 @@ public class TeamSelectionMenuListener : MonoBehaviour
         Destroy(transform.root.gameObject);
 	}
 	
+	/// <summary>
+	/// A changed team is saved, and other progress reset, only once the alert dialog is confirmed.
+	/// </summary>
 	public void nextButtonClicked()
 	{
-		backButtonClicked();
+		if (GameConstants.mySelectedTeam == prevSelectedTeam)
+		{
+			backButtonClicked();
+			return;
+		}
+		AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
+		AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
+		AlertDialogManager.descriptionText = "All your progress will be lost ?";
+		AlertDialogManager.enableCloseButton = true;
+		Instantiate(Resources.Load("SubMenus/AlertDialog"));
 	}
 	
 	public void sliderFlagButtonClicked(GameObject flag)

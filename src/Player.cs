@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+	public static float playerSpeedFactor = 1;
+	public bool inArea;
+}

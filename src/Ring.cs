@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Ring : MonoBehaviour
+{
+	public GameObject replayButton;
+
+	public void hideReplayButton()
+	{
+		replayButton.SetActive(false);
+	}
+}

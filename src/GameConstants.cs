@@ -40,12 +40,16 @@ public class GameConstants
 	public static string tournamentOppenentTeam = string.Empty;
 
 	/// <summary>
-	/// Performance is the average skill of the line-up (players 0 to 4 of the stored squad) over
-	/// 100; with no squad it keeps its last value.
+	/// Performance is the average skill of the line-up (players 0 to 4 of the stored squad, the
+	/// default squad when none is stored) over 100.
 	/// </summary>
 	public static void getPerformance()
 	{
 		PlayerListStorage.plistLoad();
+		if (teamPlayerList == null || teamPlayerList.Count == 0)
+		{
+			PlayerLineUpManager.saveDefaultSquad();
+		}
 		float total = 0;
 		int players = 0;
 		for (int i = 0; i < 5 && i < teamPlayerList.Count; i++)
@@ -56,10 +60,7 @@ public class GameConstants
 			total += (tm.Aggression + tm.Dribling + tm.Physical + tm.BallControl) / 4;
 			players++;
 		}
-		if (players > 0)
-		{
-			PLAYER_PERFORMANCE_VALUE = total / players / 100;
-		}
+		PLAYER_PERFORMANCE_VALUE = players > 0 ? total / players / 100 : 0;
 	}
 
 	public static int getCoins()

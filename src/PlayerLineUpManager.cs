@@ -26,8 +26,7 @@ public class PlayerLineUpManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Loads the stored squad; with none stored, the 15 players of ControllerScript's roster are
-	/// built, starters strongest, and stored.
+	/// Loads the stored squad, or the default one when none is stored.
 	/// </summary>
 	public void loadPlayerList()
 	{
@@ -35,12 +34,21 @@ public class PlayerLineUpManager : MonoBehaviour
 		PlayerListStorage.plistLoad();
 		if (GameConstants.teamPlayerList.Count == 0)
 		{
-			for (int i = 0; i < ControllerScript.getArrayOfPlayers.Length; i++)
-			{
-				GameConstants.teamPlayerList.Add(new TeamManagement(ControllerScript.getNumberOfPlayers[i], ControllerScript.getArrayOfPlayers[i], 70 - 2 * i, 68 - 2 * i, 72 - 2 * i, 66 - 2 * i));
-			}
-			PlayerListStorage.plistSave(GameConstants.teamPlayerList);
+			saveDefaultSquad();
 		}
 		tournament1.listPlayers = GameConstants.teamPlayerList;
+	}
+
+	/// <summary>
+	/// The 15 players of ControllerScript's roster, starters strongest, made the squad and stored.
+	/// </summary>
+	public static void saveDefaultSquad()
+	{
+		GameConstants.teamPlayerList = new ArrayList();
+		for (int i = 0; i < ControllerScript.getArrayOfPlayers.Length; i++)
+		{
+			GameConstants.teamPlayerList.Add(new TeamManagement(ControllerScript.getNumberOfPlayers[i], ControllerScript.getArrayOfPlayers[i], 70 - 2 * i, 68 - 2 * i, 72 - 2 * i, 66 - 2 * i));
+		}
+		PlayerListStorage.plistSave(GameConstants.teamPlayerList);
 	}
 }

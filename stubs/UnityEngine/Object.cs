@@ -77,7 +77,8 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = AddComponent<Transform>();
+            transform = new Transform { gameObject = this, awoken = true };
+            components.Add(transform);
             Host.scene.Add(this);
         }
 

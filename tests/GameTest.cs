@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using GameAnalyticsSDK;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty scene, a clock at 0 and empty PlayerPrefs in a folder of its own,
+/// and builds what the scene would hold as Unity does: fields set before the object is activated.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected GameTest()
+	{
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Host.Reset();
+		GameAnalytics.designEvents.Clear();
+		Application.openedURLs.Clear();
+	}
+
+	public void Dispose()
+	{
+		Host.Reset();
+	}
+
+	/// <summary>
+	/// Adds T to a new object, lets wire set its public fields, then activates it (Awake, OnEnable).
+	/// </summary>
+	protected static T Script<T>(Action<T> wire = null, string tag = "Untagged", string name = null) where T : Component
+	{
+		GameObject go = new GameObject(name ?? typeof(T).Name) { tag = tag };
+		go.SetActive(false);
+		T script = go.AddComponent<T>();
+		wire?.Invoke(script);
+		go.SetActive(true);
+		return script;
+	}
+
+	protected static GameObject Obj(string name, string tag = "Untagged", Transform parent = null)
+	{
+		GameObject go = new GameObject(name) { tag = tag };
+		go.transform.parent = parent;
+		return go;
+	}
+
+	protected static UILabel Label(string name = "Label", Transform parent = null) { return Obj(name, "Untagged", parent).AddComponent<UILabel>(); }
+
+	protected static UISprite Sprite(string name = "Sprite", Transform parent = null) { return Obj(name, "Untagged", parent).AddComponent<UISprite>(); }
+
+	protected static UISlider Slider() { return Obj("Slider").AddComponent<UISlider>(); }
+
+	/// <summary>The object of that name in the scene (a prefab's clone is "Name(Clone)").</summary>
+	protected static GameObject Find(string name)
+	{
+		return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+	}
+
+	/// <summary>The menu music, tagged BGMController, as the menu scene holds it.</summary>
+	protected static MenuMusicController Music()
+	{
+		GameObject go = Obj("BGM", "BGMController");
+		go.AddComponent<AudioSource>();
+		return go.AddComponent<MenuMusicController>();
+	}
+}

@@ -64,4 +64,24 @@ public abstract class GameTest : IDisposable
 		go.AddComponent<AudioSource>();
 		return go.AddComponent<MenuMusicController>();
 	}
+
+	/// <summary>
+	/// Plays the SubMenus/AlertDialog prefab's part: its clone gets the dialog script.
+	/// </summary>
+	protected static AlertDialogManager Dialog()
+	{
+		GameObject clone = Find("AlertDialog(Clone)");
+		clone.SetActive(false);
+		AlertDialogManager dialog = clone.AddComponent<AlertDialogManager>();
+		dialog.descriptionLabel = Label();
+		dialog.closeButton = Obj("Close");
+		clone.SetActive(true);
+		Host.Step();
+		return dialog;
+	}
+
+	protected static HeaderBarListener Header()
+	{
+		return Script<HeaderBarListener>(h => { h.teamName = Label(); h.teamFlag = Sprite(); h.coins = Label(); }, "HeaderMenu");
+	}
 }

@@ -39,7 +39,7 @@ namespace UnityEngine
         /// </summary>
         public static string persistentDataPath
         {
-            get { return dataPath; }
+            get { Directory.CreateDirectory(dataPath); return dataPath; }
             set { dataPath = value; PlayerPrefs.Reload(); }
         }
 
@@ -113,7 +113,6 @@ namespace UnityEngine
 
         public static void Save()
         {
-            Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
         }
     }

@@ -84,4 +84,21 @@ public abstract class GameTest : IDisposable
 	{
 		return Script<HeaderBarListener>(h => { h.teamName = Label(); h.teamFlag = Sprite(); h.coins = Label(); }, "HeaderMenu");
 	}
+
+	/// <summary>The object tagged UI: the ad controller and the four ad listeners.</summary>
+	protected static AdController AdUI()
+	{
+		GameObject ui = Obj("AdController", "UI");
+		AdController controller = ui.AddComponent<AdController>();
+		ui.AddComponent<ChartboostAdListener>();
+		ui.AddComponent<FacebookAdListener>();
+		ui.AddComponent<IronSourceAdListener>();
+		ui.AddComponent<UnityAdListener>();
+		return controller;
+	}
+
+	protected static TutorGuideMenuManager TutorGuide()
+	{
+		return Script<TutorGuideMenuManager>(t => { t.message = Label(); t.arrow = Obj("Arrow"); t.messageWidget = Obj("Message"); }, "TutorGuide");
+	}
 }

@@ -22,8 +22,11 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
+		TearDown();
 		Host.Reset();
 	}
+
+	protected virtual void TearDown() { }
 
 	/// <summary>
 	/// Adds T to a new object, lets wire set its public fields, then activates it (Awake, OnEnable).

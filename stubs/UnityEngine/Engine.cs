@@ -172,7 +172,7 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            request = Fetch(url);
+            request = Task.Run(() => Fetch(url));
         }
 
         private static async Task<(string, string)> Fetch(string url)

@@ -13,8 +13,6 @@ class Program
 	{
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "basketball-example-" + Guid.NewGuid().ToString("N"));
 		Host.Reset();
-		ChartboostSDK.Chartboost.didCloseInterstitial += location => Console.WriteLine("  ad: Chartboost interstitial shown");
-		IronSourceEvents.onInterstitialAdClosedEvent += () => Console.WriteLine("  ad: IronSource interstitial shown");
 
 		Console.WriteLine("== Menu scene: " + Application.loadedLevelName);
 		GameObject ui = Make("AdController", "UI");

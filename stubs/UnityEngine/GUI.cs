@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, MiddleCenter, LowerRight }
+    public enum TextAnchor { LowerRight }
 
     public class GUIStyleState
     {

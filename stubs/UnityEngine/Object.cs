@@ -241,8 +241,6 @@ namespace UnityEngine
 
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
-        public int childCount { get { return children.Count; } }
-
         public Transform GetChild(int index) { return children[index]; }
 
         public Transform Find(string childName) { return children.FirstOrDefault(c => c.name == childName); }

@@ -106,7 +106,7 @@ public class SettingsMenuListener : MonoBehaviour
 
     public void ResetTournament()
     {
-        // This flag decides which progress the shared confirm and cancel handlers reset.
+        // This flag decides which progress the confirm handler resets.
         isKnockoutAlertDialog = false;
         AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
         AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;

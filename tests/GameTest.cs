@@ -104,4 +104,34 @@ public abstract class GameTest : IDisposable
 	{
 		return Script<TutorGuideMenuManager>(t => { t.message = Label(); t.arrow = Obj("Arrow"); t.messageWidget = Obj("Message"); }, "TutorGuide");
 	}
+
+	/// <summary>The match scene's Main Camera with its InGameState, holding the score.</summary>
+	protected static InGameState InGame(int scoreLocal = 0, int scoreVisiting = 0)
+	{
+		Obj("Main Camera", "MainCamera").AddComponent<Camera>();
+		InGameState inGame = Camera.main.gameObject.AddComponent<InGameState>();
+		inGame.score_local = scoreLocal;
+		inGame.score_visiting = scoreVisiting;
+		return inGame;
+	}
+
+	/// <summary>The match scene's crowd sound.</summary>
+	protected static AudioSource Crowd()
+	{
+		GameObject crowd = Obj("Crowd");
+		AudioSource audio = crowd.AddComponent<AudioSource>();
+		crowd.AddComponent<SoundEffectManager>();
+		return audio;
+	}
+
+	/// <summary>The match scene's Main Camera with Camera_Game following the ball.</summary>
+	protected static Camera_Game MatchCamera(Sphere ball)
+	{
+		return Script<Camera_Game>(c =>
+		{
+			c.gameObject.AddComponent<Camera>();
+			c.inGame = c.gameObject.AddComponent<InGameState>();
+			c.sphere = ball; c.camX = Slider(); c.camY = Slider();
+		}, "MainCamera");
+	}
 }

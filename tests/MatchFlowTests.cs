@@ -140,9 +140,7 @@ public class MatchFlowTests : GameTest
 
 	private static (PauseMenuListener pause, GameObject joystick, AudioSource crowd) Pause()
 	{
-		GameObject crowd = Obj("Crowd");
-		crowd.AddComponent<AudioSource>();
-		crowd.AddComponent<SoundEffectManager>();
+		AudioSource crowd = Crowd();
 		GameObject joystick = Obj("Joystick", "MobileJoystick");
 		PauseMenuListener pause = Script<PauseMenuListener>(p =>
 		{
@@ -151,7 +149,7 @@ public class MatchFlowTests : GameTest
 			p.autoReplayStatus = Sprite("AutoReplay", Obj("ReplayRow").transform).gameObject;
 		});
 		Host.Step();
-		return (pause, joystick, crowd.GetComponent<AudioSource>());
+		return (pause, joystick, crowd);
 	}
 
 	[Fact]
@@ -222,9 +220,7 @@ public class MatchFlowTests : GameTest
 	private static SummaryMenuManager Summary(out GameObject player, out GameObject opponent)
 	{
 		AdUI();
-		GameObject crowd = Obj("Crowd");
-		crowd.AddComponent<AudioSource>();
-		crowd.AddComponent<SoundEffectManager>();
+		Crowd();
 		Obj("PlayerRing", "PlayerRing").AddComponent<Ring>().replayButton = Obj("Replay");
 		Obj("Joystick", "MobileJoystick");
 		player = Obj("Player", "PlayerTeam1");
@@ -232,12 +228,7 @@ public class MatchFlowTests : GameTest
 		player.transform.position = new Vector3(-5, 0, 0);
 		opponent.transform.position = new Vector3(5, 0, 0);
 		Sphere ball = Obj("Ball").AddComponent<Sphere>();
-		Script<Camera_Game>(c =>
-		{
-			c.gameObject.AddComponent<Camera>();
-			c.inGame = c.gameObject.AddComponent<InGameState>();
-			c.sphere = ball; c.camX = Slider(); c.camY = Slider();
-		}, "MainCamera");
+		MatchCamera(ball);
 		Host.Step();
 		SummaryMenuManager summary = Script<SummaryMenuManager>(s =>
 		{
@@ -342,10 +333,7 @@ public class MatchFlowTests : GameTest
 
 	private static MatchEndMenuManager MatchEnd(int scoreLocal, int scoreVisiting)
 	{
-		Obj("Main Camera", "MainCamera").AddComponent<Camera>();
-		InGameState inGame = Camera.main.gameObject.AddComponent<InGameState>();
-		inGame.score_local = scoreLocal;
-		inGame.score_visiting = scoreVisiting;
+		InGame(scoreLocal, scoreVisiting);
 		MatchEndMenuManager end = Script<MatchEndMenuManager>(m =>
 		{
 			m.goalsLabel = Label(); m.team1Label = Label(); m.team2Label = Label(); m.team1Sprite = Sprite(); m.team2Sprite = Sprite();

@@ -6,16 +6,6 @@ public class MatchSceneTests : GameTest
 {
 	private static float Angle(Vector3 a, Vector3 b) { a = a.normalized; b = b.normalized; return a.x * b.x + a.y * b.y + a.z * b.z; }
 
-	private static Camera_Game MatchCamera(Sphere ball)
-	{
-		return Script<Camera_Game>(c =>
-		{
-			c.gameObject.AddComponent<Camera>();
-			c.inGame = c.gameObject.AddComponent<InGameState>();
-			c.sphere = ball; c.camX = Slider(); c.camY = Slider();
-		}, "MainCamera");
-	}
-
 	[Fact]
 	public void CameraFollowsTheBallAndItsHolder()
 	{
@@ -158,8 +148,7 @@ public class MatchSceneTests : GameTest
 	[Fact]
 	public void BallOutStartsAThrowInAtTheLastRingWithinTwelve()
 	{
-		Obj("Main Camera", "MainCamera").AddComponent<Camera>();
-		InGameState inGame = Camera.main.gameObject.AddComponent<InGameState>();
+		InGameState inGame = InGame();
 		Sphere ball = Obj("Ball").AddComponent<Sphere>();
 		ball.gameObject.AddComponent<MeshRenderer>().enabled = false;
 		ball.owner = Obj("Holder");

@@ -86,10 +86,7 @@ public class TournamentTests : GameTest
 		GameConstants.tournamentMatchNumber = matchNumber;
 		ControllerScript.matchDraw = draw;
 		ControllerScript.winningTeam = winner;
-		Obj("Main Camera", "MainCamera").AddComponent<Camera>();
-		InGameState inGame = Camera.main.gameObject.AddComponent<InGameState>();
-		inGame.score_local = 2;
-		inGame.score_visiting = 1;
+		InGame(2, 1);
 		TournamentMatchEndMenuManager end = Script<TournamentMatchEndMenuManager>(m =>
 		{
 			m.goalsLabel = Label(); m.team1Label = Label(); m.team2Label = Label(); m.team1Sprite = Sprite(); m.team2Sprite = Sprite();

@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine's immediate-mode GUI (UnityEngine.GUI, GUIStyle, TextAnchor): draws
 // nothing; a button answers true once for a tap that the host queued inside its rect.
-using System.Linq;
-
 namespace UnityEngine
 {
     public enum TextAnchor { LowerRight }
@@ -33,9 +31,9 @@ namespace UnityEngine
 
         public static bool Button(Rect position, string text)
         {
-            Vector3 click = Host.clicks.FirstOrDefault(position.Contains);
-            if (!Host.clicks.Any(position.Contains)) return false;
-            Host.clicks.Remove(click);
+            int click = Host.clicks.FindIndex(position.Contains);
+            if (click < 0) return false;
+            Host.clicks.RemoveAt(click);
             return true;
         }
     }

@@ -95,8 +95,10 @@ public class SettingsMenuListener : MonoBehaviour
     public void ResetKnockout()
     {
         isKnockoutAlertDialog = true;
-        // The handlers are added to static events on each call and removed in OnDestroy, so
-        // opening the dialog twice makes one click run a reset twice.
+        // The handlers are removed before they are added, so they are on the static events once
+        // however often the dialog is opened, and OnDestroy takes them off.
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+        AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
         AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
         AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
         AlertDialogManager.descriptionText = "All your progress will be lost ? ";
@@ -108,6 +110,8 @@ public class SettingsMenuListener : MonoBehaviour
     {
         // This flag decides which progress the confirm handler resets.
         isKnockoutAlertDialog = false;
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+        AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
         AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
         AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
         AlertDialogManager.descriptionText = "All your progress will be lost ?";

@@ -191,6 +191,8 @@ public class SettingsTests : GameTest
 	public void AClosedSettingsScreenResetsNothing()
 	{
 		SettingsMenuListener settings = Settings();
+		settings.ResetKnockout();
+		Dialog().CancelButtonClicked();
 		settings.ResetTournament();
 		Dialog().CancelButtonClicked();
 		settings.CloseDialog();

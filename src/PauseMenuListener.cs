@@ -180,6 +180,7 @@ public class PauseMenuListener : MonoBehaviour {
 
 		GameConstants.SaveKnockoutStaticVariablesValue();
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;
+		Time.timeScale = 1;
 		ControllerScript.LoadMenuScene();
 	}
 	
@@ -200,6 +201,7 @@ public class PauseMenuListener : MonoBehaviour {
 	
 		GameConstants.SavetournamentStaticVariablesValue();
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;
+		Time.timeScale = 1;
 		ControllerScript.LoadMenuScene();
 	}
 	

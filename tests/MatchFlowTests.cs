@@ -201,11 +201,13 @@ public class MatchFlowTests : GameTest
 		koGameConstants.suddenDeathMatchNumber = 6;
 		Pause().pause.EndMatchButtonClicked();
 		Assert.Equal(6, PlayerPrefs.GetInt("suddenDeathMatchNumber"));
+		Assert.Equal(1, Time.timeScale);
 
 		GameModeManager.mode = GameModeManager.GameMode.TOURNAMENT;
 		GameConstants.tournamentMatchNumber = 5;
 		Pause().pause.EndMatchButtonClicked();
 		Assert.Equal(5, PlayerPrefs.GetInt("tournamentMatchNumber"));
+		Assert.Equal(1, Time.timeScale);
 
 		GameModeManager.mode = GameModeManager.GameMode.WORLDCUP;
 		ControllerScript.team2Name = "Spain";

@@ -35,7 +35,7 @@ public class AdController : MonoBehaviour
 		case AdConstants.States.OnGameOver:
 		case AdConstants.States.OnHalfSummaryMenu:
 		case AdConstants.States.OnPause:
-			ShowInterstitial();
+			if (!StoreItemsManagerScript.isAdsTurnedOff()) ShowInterstitial();
 			break;
 		case AdConstants.States.OnPlaying:
 			HideBannerAd();

@@ -10,6 +10,11 @@ public class StoreItemsManagerScript : MonoBehaviour
 		return PlayerPrefs.GetInt("UnlimitedEnergy", 0) == 1;
 	}
 
+	public static bool isAdsTurnedOff()
+	{
+		return PlayerPrefs.GetInt("AdsTurnedOff", 0) == 1;
+	}
+
 	public static bool isPerfectSnatchUnlocked()
 	{
 		return PlayerPrefs.GetInt("PerfectSnatch", 0) == 1;

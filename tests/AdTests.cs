@@ -89,6 +89,25 @@ public class AdTests : GameTest
 	}
 
 	[Fact]
+	public void RemovedAdsStopInterstitialsButNotRewardedVideos()
+	{
+		AdController controller = StartedAdUI();
+		PurchaseDialog().InappPurchaseSuccessfull("basketball2016.removeads");
+		AdConstants.showAd = true;
+		foreach (AdConstants.States state in new[] { AdConstants.States.OnGameOver, AdConstants.States.OnPause, AdConstants.States.OnHalfSummaryMenu })
+		{
+			AdConstants.currentState = state;
+			controller.ChangeState();
+			Assert.True(AdConstants.showAd);
+		}
+		Assert.Equal(0, chartboostInterstitials);
+		Reward(40);
+		AdConstants.currentState = AdConstants.States.OnRewarded;
+		controller.ChangeState();
+		Assert.Equal(540, GameConstants.getCoins());
+	}
+
+	[Fact]
 	public void PlayingHidesTheBanner()
 	{
 		AdController controller = StartedAdUI();

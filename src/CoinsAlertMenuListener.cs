@@ -22,6 +22,7 @@ public class CoinsAlertMenuListener: MonoBehaviour
 	{
 		//FADING IN FROM BEHIND ANIMATION
 		iTween.ScaleFrom(alertBoxBody, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.6f,"ignoretimescale",true));
+		MenuManager.previousState = MenuManager.state;
 		Starter();
 	}
 
@@ -53,9 +54,9 @@ public class CoinsAlertMenuListener: MonoBehaviour
 			break;
 			
 		}
-				// Recorded before the dialog is destroyed so the menu that opened the alert can be
-				// restored.
-				MenuManager.previousState = MenuManager.state;
+				// Awake recorded the menu that opened the alert; it is restored before the dialog is
+				// destroyed.
+				MenuManager.state = MenuManager.previousState;
 		
 		//DESTROY ALERT DIALOG OBEJCT
 		Destroy(gameObject.transform.root.gameObject);

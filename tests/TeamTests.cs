@@ -242,7 +242,7 @@ public class TeamTests : GameTest
 		Assert.StartsWith("180 More Needed.", alert.descriptionLabel.text);
 		alert.OKButtonClicked();
 		Host.Step();
-		Assert.Equal(MenuManager.MenuState.INSUFFICIENT_COINS_MENU, MenuManager.previousState);
+		Assert.Equal(MenuManager.MenuState.SELECTION_MENU, MenuManager.state);
 		Assert.False(alert);
 
 		alert = CoinsAlert(500);

@@ -25,9 +25,9 @@ public class PlayerListStorage : MonoBehaviour {
 	/// </summary>
 	public static void plistSave(ArrayList playerList)
 	{
-		FileStream file=File.Create(Application.persistentDataPath+"/PlayerListInfo.dat");
+		using FileStream file=File.Create(Application.persistentDataPath+"/PlayerListInfo.dat");
 		BinaryWriter writer = new BinaryWriter(file);
-		for(int i=0;i<GameConstants.teamPlayerList.Count;i++)
+		for(int i=0;GameConstants.teamPlayerList != null && i<GameConstants.teamPlayerList.Count;i++)
 			   {
 			
 			TeamManagement tm = (TeamManagement) GameConstants.teamPlayerList[i];
@@ -57,15 +57,14 @@ public class PlayerListStorage : MonoBehaviour {
 
 	/// <summary>
 	/// Replaces GameConstants.teamPlayerList with the file contents; does nothing when the file is
-	/// absent. A saved count of -1 sets the list to null, which the loop below does not guard
-	/// against.
+	/// absent. A saved count of -1 sets the list to null.
 	/// </summary>
 	public static void plistLoad()
 	{
 		if(File.Exists(Application.persistentDataPath+"/PlayerListInfo.dat"))
 		{
 			
-			FileStream file = File.Open(Application.persistentDataPath+"/PlayerListInfo.dat",FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath+"/PlayerListInfo.dat",FileMode.Open);
 			BinaryReader reader = new BinaryReader(file);
 			int count = reader.ReadInt32();
 			ArrayList loadedList = null;
@@ -92,7 +91,7 @@ public class PlayerListStorage : MonoBehaviour {
 			}
 			GameConstants.teamPlayerList=loadedList;
 
-			for(int i=0;i<GameConstants.teamPlayerList.Count;i++)
+			for(int i=0;GameConstants.teamPlayerList != null && i<GameConstants.teamPlayerList.Count;i++)
 			{
 				
 				TeamManagement tm = (TeamManagement) GameConstants.teamPlayerList[i];

@@ -222,6 +222,10 @@ public class SettingsTests : GameTest
 		Assert.Equal(("07", "Lebra", 80f, 70f, 60f, 50f), (first.ShirtNumber, first.PlayerName, first.Aggression, first.Dribling, first.Physical, first.BallControl));
 		Assert.Null(GameConstants.teamPlayerList[1]);
 		Assert.Null(((TeamManagement)GameConstants.teamPlayerList[2]).PlayerName);
+
+		PlayerListStorage.plistSave(null);
+		PlayerListStorage.plistLoad();
+		Assert.Null(GameConstants.teamPlayerList);
 	}
 
 	[Fact]

@@ -27,7 +27,7 @@ public class BallDetection : MonoBehaviour {
     {
         Debug.Log("check: ball detected outside, resetting player and ball position to baseline");
 		// Keeps the last ring within 12 units in tag order, not the closest; with none in range,
-		// nearestRing keeps its earlier value.
+		// nearestRing keeps its earlier value, and with no ring yet no throw-in starts.
 		foreach(GameObject ring in goalRing)
 		{
 			float dist = Vector3.Distance(gameObject.transform.position, ring.transform.position);
@@ -37,7 +37,8 @@ public class BallDetection : MonoBehaviour {
                 Debug.Log(nearestRing.transform.position);
 			}
 		}
-
+		if (nearestRing == null)
+			return;
 
 		sphere.GetComponent<MeshRenderer>().enabled = true;
 		sphere.owner = null;

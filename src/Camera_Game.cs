@@ -106,8 +106,8 @@ public class Camera_Game : MonoBehaviour
 		
 		Vector3 mainCamTargetPosition = Vector3.zero;
 		
-		// if the state is NORMAL and ball is not grabbed
-		if(state == CameraState.NORMAL)
+		// if the state is NORMAL, ABOVE or FAR and ball is not grabbed
+		if(state == CameraState.NORMAL || state == CameraState.ABOVE || state == CameraState.FAR)
 		{
 			if(!sphere.owner)
 			{

@@ -51,12 +51,17 @@ public class MatchSceneTests : GameTest
 	}
 
 	[Fact]
-	public void LowAndBehindCamerasFollowTheirOwnRules()
+	public void FarLowAndBehindCamerasFollowTheirOwnRules()
 	{
 		Sphere ball = Obj("Ball").AddComponent<Sphere>();
 		ball.transform.position = new Vector3(0, 4, 0);
 		Camera_Game camera = MatchCamera(ball);
 		Host.Step();
+		Camera_Game.state = Camera_Game.CameraState.FAR;
+		camera.updateCameraStates();
+		Host.Step(400);
+		Assert.True(Vector3.Distance(camera.transform.position, new Vector3(-40, 24, 0)) < 0.1f);
+
 		Camera_Game.state = Camera_Game.CameraState.LOW_CAMERA;
 		camera.updateCameraStates();
 		Host.Step(400);
@@ -156,6 +161,10 @@ public class MatchSceneTests : GameTest
 		foreach (float z in new[] { 5f, 11.9f, 12.1f }) Obj("Ring", "GoalRings").transform.position = new Vector3(0, 0, z);
 		BallDetection detection = Script<BallDetection>(b => b.baseLine = true);
 		Host.Step();
+		detection.transform.position = new Vector3(0, 0, 40);
+		detection.SendMessage("OnTriggerEnter", ball.gameObject.AddComponent<BoxCollider>());
+		Assert.Equal(InGameState.GameState.PLAYING, inGame.state);
+		detection.transform.position = Vector3.zero;
 		detection.SendMessage("OnTriggerEnter", ball.gameObject.AddComponent<BoxCollider>());
 		Assert.True(ball.GetComponent<MeshRenderer>().enabled);
 		Assert.Null(ball.owner);

@@ -105,6 +105,7 @@ public class MatchSummaryMenuListener : MonoBehaviour {
 	{
 		if(gameObject.name.Equals("MainMenuButton"))
 		{
+			Time.timeScale = 1;
 			ControllerScript.LoadMenuScene();
 		}
 	}

@@ -426,6 +426,7 @@ public class MatchFlowTests : GameTest
 
 		Logo("MainMenuButton").SendMessage("OnClick");
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

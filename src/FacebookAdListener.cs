@@ -62,11 +62,13 @@ public class FacebookAdListener : MonoBehaviour {
     interstitialAd = new InterstitialAd(AdConstants.facebookInterstitalID);
     interstitialAd = interstitialAd;
     interstitialAd.Register(gameObject);
+    InterstitialAd requested = interstitialAd;
 
     interstitialAd.InterstitialAdDidLoad = delegate () {
-      // isLoaded is set only by the load callback and cleared on show, so Show is called only on
-      // an ad that finished loading.
-      isLoaded = true;
+      // isLoaded is set only by the current ad's load callback and cleared on show, so Show is
+      // called only on an ad that finished loading.
+      if (requested == interstitialAd)
+        isLoaded = true;
     };
     interstitialAd.InterstitialAdDidFailWithError = delegate (string error) {
     };

@@ -20,7 +20,8 @@ public class FPSTest : MonoBehaviour
         timeleft -= Time.deltaTime;
         // Sums per-frame rates scaled by timeScale, so a paused game reads zero; the mean is shown
         // every half second.
-        accum += Time.timeScale / Time.deltaTime;
+        if (Time.deltaTime > 0)
+            accum += Time.timeScale / Time.deltaTime;
         ++frames;
 
         // Interval ended - update GUI text and start new interval

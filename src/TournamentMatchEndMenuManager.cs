@@ -218,6 +218,8 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 	public void restartButtonClicked ()
 	{
 		Time.timeScale = 1;
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent (AlertDialogDeductCoinsConfirmButonClicked);
+		AlertDialogManager.AlertDialogCancelButtonClicked -= new AlertDialogManager.OnClickEvent (AlertDialogDeductCoinsCancelButtonClicked);
 		AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent (AlertDialogDeductCoinsConfirmButonClicked);
 		AlertDialogManager.AlertDialogCancelButtonClicked += new AlertDialogManager.OnClickEvent (AlertDialogDeductCoinsCancelButtonClicked);
 		AlertDialogManager.descriptionText = GameConstants.coinsToRestartKnockoutMatch + " coins will be deduct ";

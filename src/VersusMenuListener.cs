@@ -391,7 +391,7 @@ public class VersusMenuListener : MonoBehaviour {
 	}
 	private void setTeamValues(){
 		if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH) {
-						OpponentRank.text = "Rank: " + GameConstants.MapLevelNo;
+						OpponentRank.text = "Rank: " + (21 - GameConstants.MapLevelNo);
 				} else {
 						OpponentRank.text = string.Empty;
 				}

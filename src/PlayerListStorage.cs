@@ -4,11 +4,6 @@ using System.IO;
 
 public class PlayerListStorage : MonoBehaviour {
 
-	public PlayerListStorage()
-	{
-
-	}
-
 	// Use this for initialization
 	void Start () {
 

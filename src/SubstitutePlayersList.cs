@@ -5,10 +5,6 @@ public class SubstitutePlayersList : MonoBehaviour {
 		
 	public static int subPlayerClicked;
 
-	public SubstitutePlayersList()
-	{
-
-	}
 	void Start()
 	{
 		OnGameRefresh ();

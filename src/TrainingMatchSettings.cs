@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class TrainingMatchSettings : MonoBehaviour {
 
-	public TrainingMatchSettings()
-	{
-
-	}
 	// Use this for initialization
 	void Start () {
 	

@@ -41,11 +41,11 @@ public class Camera_Game : MonoBehaviour
 	{
 		mainCam = transform;		
 		thisCamera = this.gameObject.GetComponent<Camera>();
-		ball = (Transform)sphere.transform;
+		ball = sphere.transform;
 		
 		if(sphere.owner != null)
 		{
-			ballOwner = (Transform)sphere.owner.transform;
+			ballOwner = sphere.owner.transform;
 		}
 
 		target = ball.position;
@@ -97,7 +97,7 @@ public class Camera_Game : MonoBehaviour
 		// When the ball is free, ballOwner keeps the last holder.
 		if(sphere.owner != null)
 		{
-			ballOwner = (Transform)sphere.owner.transform;
+			ballOwner = sphere.owner.transform;
 		}
 
 		// Set up the current position and rotation we want the camera
@@ -322,7 +322,6 @@ public class Camera_Game : MonoBehaviour
 			if(hit.collider.GetComponent<Renderer>() != null)
 			{
 				Renderer rend = hit.collider.GetComponent<Renderer>();
-				string nm = rend.gameObject.name;
 				
 				rend.material.shader = Shader.Find("Transparent/Diffuse");
 				

@@ -28,7 +28,7 @@ public class FPSTest : MonoBehaviour
         if (timeleft <= 0.0)
         {
             // display two fractional digits (f2 format)
-            fpsRate = accum / (float)frames;
+            fpsRate = accum / frames;
             // Needs a GUIText on this object.
             GetComponent<GUIText>().text = "FPS = " + fpsRate.ToString("f2");
             timeleft = updateInterval;

@@ -151,7 +151,7 @@ public class TeamUpgradationMenu : MonoBehaviour
 	{
 		if ((GameConstants.getCoins () >= (TeamManagementScript.getMyTeamDunks () * 20)) && (TeamManagementScript.getMyTeamDunks () < 11)) {
 
-			GameConstants.updateCoins (GameConstants.getCoins () - (int)(TeamManagementScript.getMyTeamDunks () * 20));
+			GameConstants.updateCoins (GameConstants.getCoins () - TeamManagementScript.getMyTeamDunks () * 20);
 			TeamManagementScript.setMyTeamDunks (TeamManagementScript.getMyTeamDunks () + 1);
 			this.SetupAllValues ();
 		

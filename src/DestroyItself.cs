@@ -7,11 +7,11 @@ public class DestroyItself : MonoBehaviour {
         // Only an object named exactly "Light" goes after 3 seconds; everything else lasts 5.
         if (gameObject.name.Equals("Light"))
         {
-            Invoke("destroyNow", 3);//3
+            Invoke("destroyNow", 3);
         }
         else
         {
-            Invoke("destroyNow", 5);//5
+            Invoke("destroyNow", 5);
         }
 	}
 	

@@ -23,18 +23,17 @@ public class FacebookAdListener : MonoBehaviour {
 
   void RequestBannerAd()
   {
-    var addView = new AdView(AdConstants.facebookBannerID, AdSize.BANNER_HEIGHT_50);
-    adView = addView;
+    adView = new AdView(AdConstants.facebookBannerID, AdSize.BANNER_HEIGHT_50);
     adView.Register(gameObject);
     adView.AdViewDidLoad = delegate () {
 			
 			adView.Show(100);
     };
-    addView.AdViewDidFailWithError = delegate (string error) {
+    adView.AdViewDidFailWithError = delegate (string error) {
     };
-    addView.AdViewWillLogImpression = delegate () {
+    adView.AdViewWillLogImpression = delegate () {
     };
-    addView.AdViewDidClick = delegate () {
+    adView.AdViewDidClick = delegate () {
     };
 
   }
@@ -60,7 +59,6 @@ public class FacebookAdListener : MonoBehaviour {
    public void LoadInterstitial()
   {
     interstitialAd = new InterstitialAd(AdConstants.facebookInterstitalID);
-    interstitialAd = interstitialAd;
     interstitialAd.Register(gameObject);
     InterstitialAd requested = interstitialAd;
 

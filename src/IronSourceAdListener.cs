@@ -22,7 +22,7 @@ public class IronSourceAdListener : MonoBehaviour {
     // Set before the init calls below.
     IronSourceConfig.Instance.setClientSideCallbacks(true);
 
-    string id = IronSource.Agent.getAdvertiserId();
+    IronSource.Agent.getAdvertiserId();
 
     IronSource.Agent.validateIntegration();
 
@@ -60,7 +60,6 @@ public class IronSourceAdListener : MonoBehaviour {
   // Value will change to false when no videos are available.</param>
   void RewardedVideoAvailabilityChangedEvent(bool available)
   {
-    bool rewardedVideoAvailability = available;
   }
   // Indicates that the ad has started to play.
   void RewardedVideoAdStartedEvent()

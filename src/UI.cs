@@ -18,12 +18,9 @@ public class UI : MonoBehaviour
     }
     public void idle_change()
     {
-        bool idle;
-        idle = anim.GetBool("idle");
-        if (idle)
+        if (anim.GetBool("idle"))
         {
-            float blend;
-            blend = anim.GetFloat("Blend");
+            float blend = anim.GetFloat("Blend");
             blend += 1;
             // Variants cycle 0 to 3: from 3, adding 1 gives 4, which wraps to 0.
             if (blend > 3)
@@ -41,12 +38,9 @@ public class UI : MonoBehaviour
     }
     public void walk_change()
     {
-        bool walk;
-        walk = anim.GetBool("walk");
-        if (walk)
+        if (anim.GetBool("walk"))
         {
-            float blend;
-            blend = anim.GetFloat("Blend");
+            float blend = anim.GetFloat("Blend");
             blend += 1;
             if (blend > 3)
             {
@@ -62,12 +56,9 @@ public class UI : MonoBehaviour
     }
     public void jump_change()
     {
-        bool jump;
-        jump = anim.GetBool("jump");
-        if (jump)
+        if (anim.GetBool("jump"))
         {
-            float blend;
-            blend = anim.GetFloat("Blend");
+            float blend = anim.GetFloat("Blend");
             blend += 1;
             if (blend > 3)
             {

@@ -334,14 +334,14 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		} else {
 			//there is a draw
 			bool weIsWinner = false;
-			string rr = "Winners are ";
+			string winnersText = "Winners are ";
 			for (int i=0; i<winners.Count; i++) {
 				tournamentTeam t = (tournamentTeam)winners [i];
 				Debug.Log (" team " + t.name + "  " + GameConstants.mySelectedTeam);
 				if (t.name == GameConstants.mySelectedTeam) {
 					weIsWinner = true;
 				}
-				rr = rr + t.name + "  ";
+				winnersText = winnersText + t.name + "  ";
 			}
 			
 			if (weIsWinner) {

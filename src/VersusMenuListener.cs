@@ -411,16 +411,16 @@ public class VersusMenuListener : MonoBehaviour {
 	private void setMyTeamValues(){
 		// When no matches have been played, the win ratio is 0, so there is no division by zero.
 		// Winning 3 of 4 gives 0.75 and "75%".
-		float went = ControllerScript.totalNumberOfMatchesWon ();
+		float won = ControllerScript.totalNumberOfMatchesWon ();
 		float played = ControllerScript.totalNumberOfMatchesPlayed ();
-		float per;
+		float winRatio;
 		if (played != 0) {
-			per = went / played;
+			winRatio = won / played;
 		} else {
-			per = 0;
+			winRatio = 0;
 		}
-		playerWinRatioLabel.text = (per * 100).ToString ("f0")+"%";
-		playerWinRatio.value = per;
+		playerWinRatioLabel.text = (winRatio * 100).ToString ("f0")+"%";
+		playerWinRatio.value = winRatio;
 
 		// This runs before the accuracy and quickness reads below, so keep the order.
 		GameConstants.getPerformance ();
